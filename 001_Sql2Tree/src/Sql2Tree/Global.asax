@@ -1,0 +1,1 @@
+<%@ Application Inherits="Sql2Tree.MvcApplication" Language="C#" %>
