@@ -17,6 +17,7 @@ namespace Sql2Tree.Tests
 
         public SiteTests()
         {
+            Dispose();
             Execute("INSERT INTO TreeMenu (Id, ParentId, Name) VALUES (900001, 0, 'Top'), (900002, 900001, 'Child <b>'),"
                 + " (900003, 900002, NULL), (900004, 900099, 'Orphan'), (900005, 900005, 'Self')");
         }
