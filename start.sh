@@ -4,7 +4,7 @@
 # With a command given, runs it once the site is up, stops the site and exits with its status.
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
-export PORT=${PORT:-8080} FASTCGI_PORT=${FASTCGI_PORT:-9000} APP=${APP:-$here/001_Sql2Tree/src/Sql2Tree}
+export PORT=${PORT:-8080} FASTCGI_PORT=${FASTCGI_PORT:-9000} APP=${APP:-$here/src/Sql2Tree}
 
 if ! mariadb-admin ping >/dev/null 2>&1; then
     mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld

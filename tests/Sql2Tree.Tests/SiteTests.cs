@@ -80,7 +80,7 @@ namespace Sql2Tree.Tests
             string port = (int.Parse(Port) + 1).ToString();
             var bash = Process.Start(new ProcessStartInfo("bash") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
             bash.StandardInput.Write("d=$(mktemp -d) && cp -r \"$APP\"/. $d && sed -i 's/server=localhost/&;port=1/; s|<system.web>|&<customErrors mode=\"On\" />|' $d/Web.config"
-                + " && APP=$d PORT=" + port + " FASTCGI_PORT=$((FASTCGI_PORT + 1)) bash \"$APP\"/../../../start.sh curl -s localhost:" + port + "; rm -rf $d");
+                + " && APP=$d PORT=" + port + " FASTCGI_PORT=$((FASTCGI_PORT + 1)) bash \"$APP\"/../../start.sh curl -s localhost:" + port + "; rm -rf $d");
             bash.StandardInput.Close();
             string html = bash.StandardOutput.ReadToEnd();
             Assert.Contains("<title>Error</title>", html);
