@@ -5,7 +5,7 @@ namespace Sql2Tree.Models
     #region Contexts
     
     /// <summary>
-    /// No Metadoc Comments available for TreeEntities
+    /// No Metadata Documentation available for TreeEntities
     /// </summary>
     public class TreeEntities : global::System.Data.Objects.ObjectContext
     {
@@ -37,7 +37,7 @@ namespace Sql2Tree.Models
         #endregion
         #region ObjectSet Properties
         /// <summary>
-        /// No Metadoc Comments available for TreeMenu
+        /// No Metadata Documentation available for TreeMenu
         /// </summary>
         public global::System.Data.Objects.ObjectSet<TreeMenu> TreeMenu
         {
@@ -67,7 +67,7 @@ namespace Sql2Tree.Models
 
     #endregion
     /// <summary>
-    /// No Metadoc Comments available for TreeMenu
+    /// No Metadata Documentation available for TreeMenu
     /// </summary>
     [global::System.Serializable()]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
@@ -88,7 +88,7 @@ namespace Sql2Tree.Models
         }
         #region Primitive Properties
         /// <summary>
-        /// No Metadoc Comments available for Id
+        /// No Metadata Documentation available for Id
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
@@ -111,7 +111,7 @@ namespace Sql2Tree.Models
         private global::System.Int32 _Id;
 
         /// <summary>
-        /// No Metadoc Comments available for ParentId
+        /// No Metadata Documentation available for ParentId
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
@@ -131,7 +131,7 @@ namespace Sql2Tree.Models
         private global::System.Int32 _ParentId;
 
         /// <summary>
-        /// No Metadoc Comments available for Name
+        /// No Metadata Documentation available for Name
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
